@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+public class Test : MonoBehaviour
+{
+    public EButton button;
+    public ProgressBar progressBar;
+
+    private int A;
+
+
+    private void Start()
+    {
+        SingletonMono<CoroutineAssistant>.Instance.StartCoroutineDelay(2.5f, () =>
+        {
+            Debug.Log("This is a test message from CoroutineAssistant");
+        });
+
+
+        // Calls Count every second under key 1 until that key is stopped.
+        SingletonMono<CoroutineAssistant>.Instance.StartCoroutineRepeat(1, Count, 1);
+
+
+        button.AddClickEvnet(() =>
+        {
+            Debug.Log("Double Click");
+        });
+
+
+        progressBar.interactable = false;
+        progressBar.onCompeletedEvent += Tesss;
+    }
+
+    private void Count()
+    {
+        A++;
+        Debug.Log(A);
+
+        // On the tenth tick, stops key 1 and discards the helper. Any later Instance access
+        // creates a new one.
+        if(A == 10)
+        {
+            SingletonMono<CoroutineAssistant>.Instance.StopRepeatCoroutine(1);
+            SingletonMono<CoroutineAssistant>.Instance.RemoveIntance();
+        }
+    }
+
+    private void Tesss()
+    {
+        Debug.Log("100%");
+    }
+
+    
+}
