@@ -88,6 +88,7 @@ public static class Host
             {
                 var item = Build(element, field.Name + i, gameObject);
                 item.GetType().GetField(idField ?? "-", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(item, ids[i]);
+                (item as GameObject)?.SetActive(false); // the hairstyles wait hidden until one is shown
                 if (idField == "PresetID") // the fixed buttons' labels, as the scene's author wrote them
                     ((Text)typeof(OptionButton).GetField("OptionText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item)).text = ConstData.OptionDatas.First(o => o.OptionID == ids[i]).OptinName;
                 list.Add(item);
@@ -128,6 +129,7 @@ public static class Host
         var command = words.FirstOrDefault();
         var target = words.Length > 1 ? Find(words[1]) : null;
         var argument = words.Length > 2 ? words[2] : null;
+        var isNumber = float.TryParse(words.LastOrDefault(), NumberStyles.Float, CultureInfo.InvariantCulture, out var number);
         switch (command)
         {
             case null:
@@ -137,8 +139,8 @@ public static class Host
             case "show":
                 Show();
                 return true;
-            case "wait" when words.Length > 1:
-                Frames((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameTime));
+            case "wait" when isNumber:
+                Frames((int)Math.Round(number / FrameTime));
                 return true;
             case "click" when target?.GetComponent<Button>() is Button button:
                 if (button.interactable) button.onClick.Invoke(); else Console.WriteLine(words[1] + " is not interactable");
@@ -146,8 +148,8 @@ public static class Host
             case "toggle" when target?.GetComponent<Toggle>() is Toggle toggle && argument != null:
                 toggle.isOn = argument == "on";
                 break;
-            case "slide" when target?.GetComponent<Slider>() is Slider slider && argument != null:
-                if (slider.interactable) slider.value = float.Parse(argument, CultureInfo.InvariantCulture); else Console.WriteLine(words[1] + " is not interactable");
+            case "slide" when target?.GetComponent<Slider>() is Slider slider && argument != null && isNumber:
+                if (slider.interactable) slider.value = number; else Console.WriteLine(words[1] + " is not interactable");
                 break;
             case "tap" when target != null:
                 foreach (var handler in target.GetComponents<IPointerDownHandler>())

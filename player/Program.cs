@@ -13,8 +13,17 @@ public static class Program
         Host.Load(args.Length > 0 && args[0] == "Test" ? "Test" : "Game");
         Host.Show();
         string line;
-        while ((line = Console.ReadLine()) != null && Host.Run(line))
+        bool running = true;
+        while (running && (line = Console.ReadLine()) != null)
         {
+            try
+            {
+                running = Host.Run(line);
+            }
+            catch (Exception e) // as the engine does, a script's error is logged and play goes on
+            {
+                Console.WriteLine(e);
+            }
         }
     }
 }
