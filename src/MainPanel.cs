@@ -10,6 +10,7 @@ public class MainPanel : MonoEnhanced
     [SerializeField] private EButton RecordButton;
 
     [SerializeField] private PlotPanel PlotPanel;
+    [SerializeField] private RecordPanel RecordPanel;
     [SerializeField] private GameObject BeginButtons;
     [SerializeField] private RectTransform LogoRect;
 
@@ -18,8 +19,11 @@ public class MainPanel : MonoEnhanced
         base.Init();
 
         PlotPanel.Init();
+        RecordPanel.Init();
 
         BeginGameButton.SetClickEvent(OnClickBeginGame);
+        SettingsButton.SetClickEvent(OnClickSettings);
+        RecordButton.SetClickEvent(RecordPanel.Enable);
         SingletonMono<AudioManager>.Instance.PlayBGM(0);
 
         // Both tweens run from wherever the scene places the logo and button to these anchored

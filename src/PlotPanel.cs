@@ -22,6 +22,7 @@ public class PlotPanel : MonoEnhanced, IPointerDownHandler
         base.Init();
 
         BeginButton.SetClickEvent(OnClickBegin);
+        SkipButton.SetClickEvent(OnClickSkip);
 
         Disable();
     }

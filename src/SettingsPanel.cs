@@ -44,14 +44,14 @@ public class SettingsPanel : MonoEnhanced
     }
 
     /// <summary>
-    /// Unlike the sound flag, the music change is also passed to AudioManager.
+    /// Unlike the sound flag, the music change is also passed to AudioManager: music off mutes it.
     /// </summary>
     private void OnClickBGMToggle(bool value)
     {
         PlayerPrefs.SetInt("BGM_ENABLE", (value ? 1 : 0));
         BGM_ENBALE = value;
 
-        SingletonMono<AudioManager>.Instance.SetBgmMute(value);
+        SingletonMono<AudioManager>.Instance.SetBgmMute(!value);
     }
     
     private void OnVolumeChange(float v)
