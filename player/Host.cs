@@ -17,10 +17,10 @@ public static class Host
     static GameObject prefabHolder;
 
     /// <summary>
-    /// Unloads whatever is loaded, then builds the scene under an inactive root, activates it and runs its first
-    /// frames.
+    /// Unloads whatever is loaded, then builds the scene under an inactive root, activates it and
+    /// runs its first frames.
     /// </summary>
-    public static GameObject Load(string scene)
+    public static void Load(string scene)
     {
         Unload();
         // The scene's lists are laid out after the game's tables, as its author laid them out.
@@ -36,7 +36,6 @@ public static class Host
                 Build(type, type.Name, sceneRoot);
         sceneRoot.SetActive(true);
         Frames(3);
-        return sceneRoot;
     }
 
     public static void Unload()
@@ -87,7 +86,8 @@ public static class Host
             for (int i = 0; i < ids.Length; i++)
             {
                 var item = Build(element, field.Name + i, gameObject);
-                item.GetType().GetField(idField ?? "-", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(item, ids[i]);
+                if (idField != null)
+                    item.GetType().GetField(idField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, ids[i]);
                 (item as GameObject)?.SetActive(false); // the hairstyles wait hidden until one is shown
                 if (idField == "PresetID") // the fixed buttons' labels, as the scene's author wrote them
                     ((Text)typeof(OptionButton).GetField("OptionText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item)).text = ConstData.OptionDatas.First(o => o.OptionID == ids[i]).OptinName;
