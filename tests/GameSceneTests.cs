@@ -166,8 +166,7 @@ public class GameSceneTests : EngineTest
         Assert.False(Shown("GamingPanel"));
         Assert.Equal("0", Music.clip.name);
 
-        Play("click BeginGameButton", "tap PlotPanel", "tap PlotPanel", "tap PlotPanel", "click BeginButton");
-        UnityEngine.Random.InitState(NoEventSeed);
+        NewGame(NoEventSeed);
         Manager.Day = 1;
         Play("click OptionButtons2");
         Wait(1.5f);
