@@ -45,13 +45,14 @@ public class MessagePanel : MonoEnhanced
     }
 
     /// <summary>
-    /// The confirm button and the background tap both land here; the callback fires before the
-    /// panel hides.
+    /// The confirm button and the background tap both land here; the callback fires after the
+    /// panel hides, so it may show another message.
     /// </summary>
     private void Close()
     {
-        mCallback?.Invoke();
+        System.Action callback = mCallback;
         Disable();
         mCallback = null;
+        callback?.Invoke();
     }
 }

@@ -28,12 +28,14 @@ public class PlotPanel : MonoEnhanced, IPointerDownHandler
     }
 
     /// <summary>
-    /// Each reopening restarts the story at the first line with the begin button hidden.
+    /// Each reopening restarts the story at the first line with the begin button hidden and the skip
+    /// button shown.
     /// </summary>
     private void OnEnable()
     {
         Index = 0;
         BeginButton.gameObject.Hide();
+        SkipButton.gameObject.Show();
         TipObj.Show();
         ContentText.text = Contents[Index];
     }

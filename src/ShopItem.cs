@@ -54,7 +54,7 @@ public class ShopItem : MonoEnhanced
 
                 if (mData.Hair != 0)
                 {
-                    desc += "金钱" + (mData.Price > 0 ? "↓" : "↑");
+                    desc += "发量" + (mData.Hair > 0 ? "↑" : "↓");
                 }
 
                 // Each label is longer than one character, so the tip shows whenever any entry was

@@ -41,5 +41,7 @@ public class UISwitch : MonoEnhanced
         Attr3Bg.sprite = AttrBgs[index];
         Attr4Bg.sprite = AttrBgs[index];
         PlaceBg.sprite = PlaceBgs[index];
+        SettingsBg.sprite = SettingsBgs[index];
+        MainSceneNight.sprite = MainSceneNights[index];
     }
 }

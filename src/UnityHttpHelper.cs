@@ -36,7 +36,7 @@ public class UnityHttpHelper : SingletonMono<UnityHttpHelper>
         {
             callback?.Invoke(request.downloadHandler.text);
         }
-
+        request.Dispose();
     }
 
 
@@ -55,7 +55,7 @@ public class UnityHttpHelper : SingletonMono<UnityHttpHelper>
         {
             callback?.Invoke(request.downloadHandler.data);
         }
-
+        request.Dispose();
     }
 
     /// <summary>
@@ -89,12 +89,14 @@ public class UnityHttpHelper : SingletonMono<UnityHttpHelper>
             updateDownloadProgress = true;
         }
         
-        downloadRequest = UnityWebRequest.Get(url);
-        yield return downloadRequest.SendWebRequest();
-        if (downloadRequest.isDone)
+        UnityWebRequest request = UnityWebRequest.Get(url);
+        downloadRequest = request;
+        yield return request.SendWebRequest();
+        if (request.isDone)
         {
-            callback?.Invoke(downloadRequest.downloadHandler.data);
+            callback?.Invoke(request.downloadHandler.data);
         }
+        request.Dispose();
 
         // Reset after the callback. A tracked download started from inside the callback is
         // therefore rejected.
@@ -122,6 +124,7 @@ public class UnityHttpHelper : SingletonMono<UnityHttpHelper>
         {
             callback?.Invoke(request.downloadHandler.text);
         }
+        request.Dispose();
     }
 
 

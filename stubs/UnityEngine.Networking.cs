@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Networking.UnityWebRequest: a real request by HttpClient, done in the
 // background; progress is the bytes read over Content-Length.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
@@ -14,7 +15,7 @@ namespace UnityEngine.Networking
         public string text => Encoding.UTF8.GetString(data);
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
         readonly HttpRequestMessage message;
@@ -56,5 +57,7 @@ namespace UnityEngine.Networking
             }
             downloadHandler.data = buffer.ToArray();
         }
+
+        public void Dispose() => message.Dispose();
     }
 }

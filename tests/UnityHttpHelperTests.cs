@@ -106,4 +106,17 @@ public class UnityHttpHelperTests : EngineTest
         Wait(0.5f);
         Assert.False(other);
     }
+
+    [Fact]
+    public void TwoDownloadsWithoutProgressEachGetTheirOwnData()
+    {
+        var helper = SingletonMono<UnityHttpHelper>.Instance;
+        byte[] first = null, second = null;
+        helper.UnityHTTPDownload(url + "download", value => first = value);
+        helper.UnityHTTPDownload(url + "bytes", value => second = value);
+        RunUntil(() => second != null);
+        secondHalf.Release();
+        RunUntil(() => first != null);
+        Assert.Equal((100, 3), (first.Length, second.Length));
+    }
 }
