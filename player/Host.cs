@@ -24,7 +24,7 @@ public static class Host
     {
         Unload();
         // The scene's lists are laid out after the game's tables, as its author laid them out.
-        SingletonMono<DataReader>.Instance.Init();
+        DataReader.Instance.Init();
         var sceneRoot = new GameObject(scene);
         sceneRoot.SetActive(false);
         prefabHolder = new GameObject("Prefabs");

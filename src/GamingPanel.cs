@@ -64,14 +64,14 @@ public class GamingPanel : MonoEnhanced
 
     public void UpdateAttrs()
     {
-        HealthText.text = "体质:" + SingletonMono<GamingManager>.Instance.Health;
-        MentalText.text = "心理:" + SingletonMono<GamingManager>.Instance.Mental;
-        HairText.text = "发量:" + SingletonMono<GamingManager>.Instance.Hair;
+        HealthText.text = "体质:" + GamingManager.Instance.Health;
+        MentalText.text = "心理:" + GamingManager.Instance.Mental;
+        HairText.text = "发量:" + GamingManager.Instance.Hair;
     }
 
     public void UpdateMoney()
     {
-        MoneyText.text = "金钱:" + SingletonMono<GamingManager>.Instance.Money;
+        MoneyText.text = "金钱:" + GamingManager.Instance.Money;
     }
 
     /// <summary>
@@ -79,12 +79,12 @@ public class GamingPanel : MonoEnhanced
     /// </summary>
     public void UpdateTime()
     {
-        int day = SingletonMono<GamingManager>.Instance.Day;
+        int day = GamingManager.Instance.Day;
         DayText.text = "距离相亲还有" + day + "天";
 
         if (day <= 0)
         {
-            UIManager.Instance.ShowEnding(SingletonMono<GamingManager>.Instance.GetEnding());
+            UIManager.Instance.ShowEnding(GamingManager.Instance.GetEnding());
         }
     }
 
@@ -132,14 +132,14 @@ public class GamingPanel : MonoEnhanced
     {
         WaitingPanel.SetAnim(data.OptionID, data.Msg, data.Time, () =>
         {
-            GamingManager manager = SingletonMono<GamingManager>.Instance;
+            GamingManager manager = GamingManager.Instance;
             manager.UpdateHealth(data.Health);
             manager.UpdateMental(data.Mental);
             manager.UpdateHair(data.Hair);
             manager.UpdateMoney(data.Money);
             manager.PassDay();
 
-            EventData eventData = SingletonMono<EventManager>.Instance.GetRandomEvent();
+            EventData eventData = EventManager.Instance.GetRandomEvent();
             if (eventData != null)
             {
                 RandomEventPanel.SetData(eventData);
@@ -162,7 +162,7 @@ public class GamingPanel : MonoEnhanced
         UIManager.Instance.ShowMessage(data.EndingName + "\n" + data.EndingDescription, () =>
         {
             UIManager.Instance.SwitchUI(0);
-            SingletonMono<AudioManager>.Instance.PlayBGM(0);
+            AudioManager.Instance.PlayBGM(0);
         });
 
         if (PlayerPrefs.GetInt("HAIR_" + data.HairIndex, 0) == 0)

@@ -24,7 +24,7 @@ public class MainPanel : MonoEnhanced
         BeginGameButton.SetClickEvent(OnClickBeginGame);
         SettingsButton.SetClickEvent(OnClickSettings);
         RecordButton.SetClickEvent(RecordPanel.Enable);
-        SingletonMono<AudioManager>.Instance.PlayBGM(0);
+        AudioManager.Instance.PlayBGM(0);
 
         // Both tweens run from wherever the scene places the logo and button to these anchored
         // targets over 1.25 seconds.
@@ -38,11 +38,11 @@ public class MainPanel : MonoEnhanced
         // index 1; otherwise the plot panel runs first.
         if (System.IO.File.Exists(ConstData.SAVE_FILE_PATH))
         {
-            SingletonMono<GamingManager>.Instance.OnLoadGame();
+            GamingManager.Instance.OnLoadGame();
             UIManager.Instance.SwitchUI(1);
             UIManager.Instance.InitPage();
-            SingletonMono<AudioManager>.Instance.PlayBGM(1);
-            SingletonMono<ADManager>.Instance.ShowBannerAD();
+            AudioManager.Instance.PlayBGM(1);
+            ADManager.Instance.ShowBannerAD();
             return;
         }
         PlotPanel.Enable();

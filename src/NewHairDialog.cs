@@ -33,7 +33,7 @@ public class NewHairDialog : MonoEnhanced
         LastHair = Hairs[index];
         LastHair.Show();
 
-        SingletonMono<AudioManager>.Instance.PlaySound(5);
+        AudioManager.Instance.PlaySound(5);
     }
 
 

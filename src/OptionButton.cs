@@ -24,7 +24,7 @@ public class OptionButton : MonoEnhanced
         // A nonzero PresetID loads the option from EventManager and replaces any serialized data.
         if (PresetID != 0)
         {
-            mData = SingletonMono<EventManager>.Instance.GetOptionData(PresetID);
+            mData = EventManager.Instance.GetOptionData(PresetID);
         }
     }
 

@@ -67,12 +67,12 @@ public class PlotPanel : MonoEnhanced, IPointerDownHandler
     private void OnClickBegin()
     {
         Disable();
-        SingletonMono<GamingManager>.Instance.ResetGame();
+        GamingManager.Instance.ResetGame();
         UIManager.Instance.SwitchUI(1);
 
-        SingletonMono<AudioManager>.Instance.PlayBGM(1);
+        AudioManager.Instance.PlayBGM(1);
         EffectPanel.Instance.OpenScreenEffect();
-        SingletonMono<ADManager>.Instance.ShowBannerAD();
+        ADManager.Instance.ShowBannerAD();
     }
 
 

@@ -20,7 +20,7 @@ public class RandomEventPanel : MonoEnhanced
 
     public void SetData(EventData eventData)
     {
-        SingletonMono<AudioManager>.Instance.PlaySound(2);
+        AudioManager.Instance.PlaySound(2);
         Enable();
         mData = eventData;
         Title.text = mData.EventName;
@@ -51,10 +51,10 @@ public class RandomEventPanel : MonoEnhanced
 
         AttrChangeTip.Instance.SetMsg(desc, 1.5f);
 
-        SingletonMono<GamingManager>.Instance.UpdateHealth(mData.Health);
-        SingletonMono<GamingManager>.Instance.UpdateMental(mData.Mental);
-        SingletonMono<GamingManager>.Instance.UpdateHair(mData.Hair);
-        SingletonMono<GamingManager>.Instance.UpdateMoney(mData.Money);
+        GamingManager.Instance.UpdateHealth(mData.Health);
+        GamingManager.Instance.UpdateMental(mData.Mental);
+        GamingManager.Instance.UpdateHair(mData.Hair);
+        GamingManager.Instance.UpdateMoney(mData.Money);
 
         // The time display refreshes only after all four attributes have been updated.
         UIManager.Instance.UpdateTime();

@@ -51,7 +51,7 @@ public class SettingsPanel : MonoEnhanced
         PlayerPrefs.SetInt("BGM_ENABLE", (value ? 1 : 0));
         BGM_ENBALE = value;
 
-        SingletonMono<AudioManager>.Instance.SetBgmMute(!value);
+        AudioManager.Instance.SetBgmMute(!value);
     }
     
     private void OnVolumeChange(float v)

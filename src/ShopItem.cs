@@ -34,9 +34,9 @@ public class ShopItem : MonoEnhanced
     {
         // A purchase needs Money of at least Price. For example, 30 money buys a 30-price item and
         // leaves 0.
-        if(SingletonMono<GamingManager>.Instance.Money >= mData.Price)
+        if(GamingManager.Instance.Money >= mData.Price)
         {
-            SingletonMono<GamingManager>.Instance.UpdateMoney(-mData.Price);
+            GamingManager.Instance.UpdateMoney(-mData.Price);
 
             // Type 2 items go to the inventory, while other types apply their effects immediately.
             if (mData.Type != 2)
@@ -64,13 +64,13 @@ public class ShopItem : MonoEnhanced
                     AttrChangeTip.Instance.SetMsg(desc, 1.5f);
                 }
 
-                SingletonMono<GamingManager>.Instance.UpdateHealth(mData.Health);
-                SingletonMono<GamingManager>.Instance.UpdateMental(mData.Mental);
-                SingletonMono<GamingManager>.Instance.UpdateHair(mData.Hair);
+                GamingManager.Instance.UpdateHealth(mData.Health);
+                GamingManager.Instance.UpdateMental(mData.Mental);
+                GamingManager.Instance.UpdateHair(mData.Hair);
             }
             else
             {
-                SingletonMono<GamingManager>.Instance.OnAddItem(mData.ItemID, 1);
+                GamingManager.Instance.OnAddItem(mData.ItemID, 1);
                 UIManager.Instance.ShowMessage("购买成功!");
             }
           

@@ -68,10 +68,10 @@ public class ShopPanel :MonoEnhanced
     {
         if(CurrentItem!= null)
         {
-            if (SingletonMono<GamingManager>.Instance.Money >= CurrentItem.Price)
+            if (GamingManager.Instance.Money >= CurrentItem.Price)
             {
-                SingletonMono<GamingManager>.Instance.UpdateMoney(-CurrentItem.Price);
-                SingletonMono<GamingManager>.Instance.OnAddItem(CurrentItem.ItemID, 1);
+                GamingManager.Instance.UpdateMoney(-CurrentItem.Price);
+                GamingManager.Instance.OnAddItem(CurrentItem.ItemID, 1);
                 UIManager.Instance.ShowMessage("购买成功!");
                 mInvokeCallback = true;
             }

@@ -12,14 +12,14 @@ public class Test : MonoBehaviour
 
     private void Start()
     {
-        SingletonMono<CoroutineAssistant>.Instance.StartCoroutineDelay(2.5f, () =>
+        CoroutineAssistant.Instance.StartCoroutineDelay(2.5f, () =>
         {
             Debug.Log("This is a test message from CoroutineAssistant");
         });
 
 
         // Calls Count every second under key 1 until that key is stopped.
-        SingletonMono<CoroutineAssistant>.Instance.StartCoroutineRepeat(1, Count, 1);
+        CoroutineAssistant.Instance.StartCoroutineRepeat(1, Count, 1);
 
 
         button.AddClickEvnet(() =>
@@ -41,8 +41,8 @@ public class Test : MonoBehaviour
         // creates a new one.
         if(A == 10)
         {
-            SingletonMono<CoroutineAssistant>.Instance.StopRepeatCoroutine(1);
-            SingletonMono<CoroutineAssistant>.Instance.RemoveIntance();
+            CoroutineAssistant.Instance.StopRepeatCoroutine(1);
+            CoroutineAssistant.Instance.RemoveIntance();
         }
     }
 

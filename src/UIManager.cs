@@ -15,11 +15,11 @@ public class UIManager : MonoEnhanced
     /// </summary>
     private void Awake()
     {
-        SingletonMono<EventManager>.Instance.Init();
-        SingletonMono<AudioManager>.Instance.Init();
-        SingletonMono<DataReader>.Instance.Init();
-        SingletonMono<GamingManager>.Instance.Init();
-        SingletonMono<PrefabManager>.Instance.Init();
+        EventManager.Instance.Init();
+        AudioManager.Instance.Init();
+        DataReader.Instance.Init();
+        GamingManager.Instance.Init();
+        PrefabManager.Instance.Init();
 
         SettingsPanel.Init();
         MessagePanel.Init();
@@ -27,7 +27,7 @@ public class UIManager : MonoEnhanced
         MainPanel.Init();
         GamingPanel.Init();
 
-        SingletonMono<ADManager>.Instance.Init();
+        ADManager.Instance.Init();
     }
 
     private void Start()

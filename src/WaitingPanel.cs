@@ -30,7 +30,7 @@ public class WaitingPanel : MonoEnhanced
 
         Enable();
 
-        SingletonMono<AudioManager>.Instance.PlayOptionSound(id-4010);
+        AudioManager.Instance.PlayOptionSound(id-4010);
         ProgressImg.value = 0;
     }
 

@@ -42,9 +42,9 @@ public class WashItem : MonoEnhanced
             AttrChangeTip.Instance.SetMsg(desc, 1.5f);
             // One unit is removed from the inventory before the hair effect applies, and the
             // callback runs after that.
-            SingletonMono<GamingManager>.Instance.OnAddItem(mData.ItemID, -1);
+            GamingManager.Instance.OnAddItem(mData.ItemID, -1);
 
-            SingletonMono<GamingManager>.Instance.UpdateHair(mData.Hair);
+            GamingManager.Instance.UpdateHair(mData.Hair);
 
             Callback?.Invoke();
         }

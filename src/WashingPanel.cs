@@ -42,11 +42,11 @@ public class WashingPanel : MonoEnhanced
 
         Callback = callback;
 
-        for (int i = 0; i < SingletonMono<GamingManager>.Instance.ItemSaveDatas.Count; i++)
+        for (int i = 0; i < GamingManager.Instance.ItemSaveDatas.Count; i++)
         { 
             WashItem item = Utils.CreateGameObject<WashItem>(ItemPrefab, ItemParent, Vector3.zero);
 
-            item.SetData(SingletonMono<GamingManager>.Instance.ItemSaveDatas[i], OnUseItem);
+            item.SetData(GamingManager.Instance.ItemSaveDatas[i], OnUseItem);
 
             Items.Add(item.gameObject);
         }

@@ -5,7 +5,7 @@ public class CoroutineAssistantTests : EngineTest
     [Fact]
     public void DelayAndCountedRepeatCallAtTheirTimes()
     {
-        var assistant = SingletonMono<CoroutineAssistant>.Instance;
+        var assistant = CoroutineAssistant.Instance;
         int delayed = 0, repeated = 0;
         assistant.StartCoroutineDelay(1, () => delayed++);
         assistant.StartCoroutineRepeat(0.5f, 3, () => repeated++);
@@ -21,7 +21,7 @@ public class CoroutineAssistantTests : EngineTest
     [Fact]
     public void KeyedRepeatsStopByIndexAndWithTheHost()
     {
-        var assistant = SingletonMono<CoroutineAssistant>.Instance;
+        var assistant = CoroutineAssistant.Instance;
         int first = 0, sameKey = 0, second = 0;
         assistant.StartCoroutineRepeat(0.5f, () => first++, 1);
         assistant.StartCoroutineRepeat(0.5f, () => sameKey++, 1);
@@ -37,6 +37,6 @@ public class CoroutineAssistantTests : EngineTest
         Wait(1);
         Assert.Equal(4, second);
         Assert.False(assistant);
-        Assert.NotSame(assistant, SingletonMono<CoroutineAssistant>.Instance);
+        Assert.NotSame(assistant, CoroutineAssistant.Instance);
     }
 }

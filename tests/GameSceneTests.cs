@@ -9,7 +9,7 @@ using Xunit;
 /// </summary>
 public class GameSceneTests : EngineTest
 {
-    static GamingManager Manager => SingletonMono<GamingManager>.Instance;
+    static GamingManager Manager => GamingManager.Instance;
     static AudioSource Music => Host.Find("AudioManager/BGM").GetComponent<AudioSource>();
 
     static void NewGame(int seed)

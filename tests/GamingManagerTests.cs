@@ -6,7 +6,7 @@ using Xunit;
 /// </summary>
 public class GamingManagerTests : EngineTest
 {
-    GamingManager Manager => SingletonMono<GamingManager>.Instance;
+    GamingManager Manager => GamingManager.Instance;
 
     [Fact]
     public void OnAddItemMakesAddsAndDropsEntries()
@@ -34,7 +34,7 @@ public class GamingManagerTests : EngineTest
     [Fact]
     public void TheEndingIsTheFirstWhoseMinimumsAreMet()
     {
-        SingletonMono<DataReader>.Instance.Init();
+        DataReader.Instance.Init();
         (Manager.Health, Manager.Mental, Manager.Hair) = (60, 60, 70);
         Assert.Equal("一见钟情", Manager.GetEnding().EndingName);
         Manager.Hair = 69;

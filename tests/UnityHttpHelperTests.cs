@@ -74,7 +74,7 @@ public class UnityHttpHelperTests : EngineTest
     [Fact]
     public void GetsTextAndBytesAndPostsFormFields()
     {
-        var helper = SingletonMono<UnityHttpHelper>.Instance;
+        var helper = UnityHttpHelper.Instance;
         string text = null, posted = null;
         byte[] bytes = null;
         helper.UnityHTTPGet(url + "text", (string value) => text = value);
@@ -90,7 +90,7 @@ public class UnityHttpHelperTests : EngineTest
     [Fact]
     public void ADownloadShowsItsProgressAndKeepsOthersOutUntilDone()
     {
-        var helper = SingletonMono<UnityHttpHelper>.Instance;
+        var helper = UnityHttpHelper.Instance;
         var text = new GameObject("Progress").AddComponent<Text>();
         var slider = new GameObject("Bar").AddComponent<Slider>();
         byte[] data = null;
@@ -110,7 +110,7 @@ public class UnityHttpHelperTests : EngineTest
     [Fact]
     public void TwoDownloadsWithoutProgressEachGetTheirOwnData()
     {
-        var helper = SingletonMono<UnityHttpHelper>.Instance;
+        var helper = UnityHttpHelper.Instance;
         byte[] first = null, second = null;
         helper.UnityHTTPDownload(url + "download", value => first = value);
         helper.UnityHTTPDownload(url + "bytes", value => second = value);
