@@ -30,8 +30,7 @@ public class AndroidDemoUtils
 	{
 		if (activity == null)
 		{
-			AndroidJavaClass jc;
-			jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			activity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		}
 		return activity;

@@ -13,7 +13,7 @@ public class HairViewDialog : MonoEnhanced
 
     private void Awake()
     {
-        BgButton.SetClickEvent(new UnityEngine.Events.UnityAction(Disable));
+        BgButton.SetClickEvent(Disable);
 
         Disable();
     }

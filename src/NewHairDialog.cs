@@ -16,7 +16,7 @@ public class NewHairDialog : MonoEnhanced
         if(Instance == null)
         {
             Instance = this;
-            CloseButton.SetClickEvent(new UnityEngine.Events.UnityAction(Disable));
+            CloseButton.SetClickEvent(Disable);
         
             Disable();
         }

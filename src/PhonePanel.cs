@@ -47,6 +47,6 @@ public class PhonePanel : MonoEnhanced
     /// </summary>
     private void OnDisable()
     {
-        BasicExtend.DeleteAll(Items);
+        Items.DeleteAll();
     }
 }

@@ -16,8 +16,8 @@ public class SettingsPanel : MonoEnhanced
     {
         base.Init();
         // Both flags default to on when nothing is stored. They are saved as 1 or 0.
-        SOUND_ENABLE = (PlayerPrefs.GetInt("SOUND_ENABLE", 1) == 1) ? true : false;
-        BGM_ENBALE = (PlayerPrefs.GetInt("BGM_ENABLE", 1) == 1) ? true : false;
+        SOUND_ENABLE = PlayerPrefs.GetInt("SOUND_ENABLE", 1) == 1;
+        BGM_ENBALE = PlayerPrefs.GetInt("BGM_ENABLE", 1) == 1;
 
         SoundToggle.isOn = SOUND_ENABLE;
         MusicToggle.isOn = BGM_ENBALE;
