@@ -7,7 +7,7 @@ public class Test : MonoBehaviour
     public EButton button;
     public ProgressBar progressBar;
 
-    private int A;
+    private int Ticks;
 
 
     private void Start()
@@ -29,24 +29,24 @@ public class Test : MonoBehaviour
 
 
         progressBar.interactable = false;
-        progressBar.onCompeletedEvent += Tesss;
+        progressBar.onCompeletedEvent += OnProgressCompleted;
     }
 
     private void Count()
     {
-        A++;
-        Debug.Log(A);
+        Ticks++;
+        Debug.Log(Ticks);
 
         // On the tenth tick, stops key 1 and discards the helper. Any later Instance access
         // creates a new one.
-        if(A == 10)
+        if(Ticks == 10)
         {
             CoroutineAssistant.Instance.StopRepeatCoroutine(1);
             CoroutineAssistant.Instance.RemoveIntance();
         }
     }
 
-    private void Tesss()
+    private void OnProgressCompleted()
     {
         Debug.Log("100%");
     }
